@@ -1,0 +1,29 @@
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+
+namespace WpfControls
+{
+    public class ViewModelBase : INotifyPropertyChanged
+    {
+        public event PropertyChangedEventHandler PropertyChanged;
+        public virtual void FirePropertyChanged(string aPropertyName)
+        {
+            // Copying the handler first means an unsubscribe between the null check and the call
+            // cannot leave a null delegate to invoke.
+            var helper = PropertyChanged;
+            if (helper != null)
+            {
+                helper(this, new PropertyChangedEventArgs(aPropertyName));
+            }
+        }
+
+        /// <summary>
+        /// CallerMemberName fills in the calling property's name, so a setter can call this with no
+        /// argument.
+        /// </summary>
+        public virtual void NotifyPropertyChanged([CallerMemberName] string propertyName = "")
+        {
+            FirePropertyChanged(propertyName);
+        }
+    }
+}
