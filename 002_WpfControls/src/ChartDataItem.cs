@@ -7,6 +7,7 @@ namespace WpfControls
     public class ChartDataItem
     {
         private string iText, iValue, iTitle, iTyp, iTooltipText;
+        private string iValue2, iTitle2;
      
         public ChartDataItem()
         {
@@ -81,6 +82,8 @@ namespace WpfControls
         public string Text { get { return iText; } set { iText = value; } }
         public string Value { get { return iValue; } set { iValue = value; } }
         public string Title { get { return iTitle; } set { iTitle = value; } }
+        public string Value2 { get { return iValue2; } set { iValue2 = value; } }
+        public string Title2 { get { return iTitle2; } set { iTitle2 = value; } }
         public string Typ { get { return iTyp; } set { iTyp = value; } }
         public string TooltipText { get { return iTooltipText; } set { iTooltipText = value; } }
 

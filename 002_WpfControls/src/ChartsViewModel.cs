@@ -160,7 +160,7 @@ namespace WpfControls
         /// <summary>
         /// The raw maximum is worked out on the first read and cached in iMaxValue. A step is then
         /// added so the longest bar does not touch the edge: 3 gives 8, 42 gives 52, 150 gives 170
-        /// and 500 gives 530. Stacked charts use the largest per-Typ sum. An empty list gives 0 + 5
+        /// and 500 gives 530. Stacked charts use the largest per-Text sum. An empty list gives 0 + 5
         /// = 5.
         /// </summary>
         public double MaxValue {
@@ -172,7 +172,7 @@ namespace WpfControls
                     if (DataItems.Any())
                     {
                         iMaxValue = IsStackedBarChart
-                            ? DataItems.GroupBy(X => X.Typ)
+                            ? DataItems.GroupBy(X => X.Text)
                                 .Select(X => X.Sum(Each => Convert.ToDouble(Each.Value)))
                                 .Max()
                             : DataItems.Select(item => double.Parse(item.Value)).Max();
