@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Data;
-using WpfControls;
 using Xunit;
 
 namespace WpfControls.Tests

@@ -3,7 +3,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
-using WpfControls;
 using XamChartExample;
 using Xunit;
 

@@ -1,4 +1,3 @@
-using WpfControls;
 using Xunit;
 
 namespace WpfControls.Tests
