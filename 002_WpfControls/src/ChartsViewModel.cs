@@ -175,7 +175,7 @@ namespace WpfControls
                             ? DataItems.GroupBy(X => X.Text)
                                 .Select(X => X.Sum(Each => Convert.ToDouble(Each.Value)))
                                 .Max()
-                            : DataItems.Select(item => double.Parse(item.Value)).Max();
+                            : DataItems.Select(item => Convert.ToDouble(item.Value)).Max();
                     }
                     else
                         iMaxValue = 0;

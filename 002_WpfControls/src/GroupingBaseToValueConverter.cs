@@ -41,7 +41,7 @@ namespace WpfControls
             // failing.
             if (mProperty == null)
                 return null;
-            return mProperty.GetValue(mValue, null).ToString();
+            return mProperty.GetValue(mValue, null)?.ToString();
 
         }
 
