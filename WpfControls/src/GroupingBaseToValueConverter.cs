@@ -32,11 +32,11 @@ namespace WpfControls
 
             // The property name is the path up to the first underscore plus the parameter. With
             // "Sales_Value" and "Title" the result is "SalesTitle".
-            object mGroupingName = GetPropertyNameFrom(mFragment.ValueMemberPath, aParameter.ToString());
+            string mPropertyName = GetPropertyNameFrom(mFragment.ValueMemberPath, aParameter.ToString());
 
             var mType = mValue.GetType();
 
-            PropertyInfo mProperty = mType.GetProperty(mGroupingName.ToString());
+            PropertyInfo mProperty = mType.GetProperty(mPropertyName);
             // A data object without that property gives null, so the binding falls back instead of
             // failing.
             if (mProperty == null)
@@ -45,7 +45,7 @@ namespace WpfControls
 
         }
 
-        private object GetPropertyNameFrom(string aPath, string aParameter)
+        private string GetPropertyNameFrom(string aPath, string aParameter)
         {
             var mGroupingName = aPath.Split('_').DefaultIfEmpty(string.Empty).FirstOrDefault();
             return mGroupingName + aParameter;
