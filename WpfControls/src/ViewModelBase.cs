@@ -10,10 +10,10 @@ namespace WpfControls
         {
             // Copying the handler first means an unsubscribe between the null check and the call
             // cannot leave a null delegate to invoke.
-            var helper = PropertyChanged;
-            if (helper != null)
+            var handler = PropertyChanged;
+            if (handler != null)
             {
-                helper(this, new PropertyChangedEventArgs(aPropertyName));
+                handler(this, new PropertyChangedEventArgs(aPropertyName));
             }
         }
 
