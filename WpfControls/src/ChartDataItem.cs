@@ -69,15 +69,15 @@ namespace WpfControls
         private string GetAbkuerzungFor(DataRow aDataRow, string aString)
         {
             string mSchluesselNr = aDataRow["SCHLUESSEL_NR"].ToString();
-            string tmp = aString.Replace("(" + mSchluesselNr + ")", "");
-            if (tmp.Length > 16)
+            string mAbkuerzung = aString.Replace("(" + mSchluesselNr + ")", "");
+            if (mAbkuerzung.Length > 16)
             {
-                tmp = aString.Substring(0, 16);
-                tmp = tmp + "...(" + mSchluesselNr + ")";
+                mAbkuerzung = aString.Substring(0, 16);
+                mAbkuerzung = mAbkuerzung + "...(" + mSchluesselNr + ")";
             }
             else
-                tmp = aString;
-            return tmp;
+                mAbkuerzung = aString;
+            return mAbkuerzung;
         }
         public string Text { get { return iText; } set { iText = value; } }
         public string Value { get { return iValue; } set { iValue = value; } }
