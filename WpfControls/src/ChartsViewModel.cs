@@ -172,8 +172,8 @@ namespace WpfControls
                     if (DataItems.Any())
                     {
                         iMaxValue = IsStackedBarChart
-                            ? DataItems.GroupBy(X => X.Text)
-                                .Select(X => X.Sum(Each => Convert.ToDouble(Each.Value)))
+                            ? DataItems.GroupBy(mItem => mItem.Text)
+                                .Select(mGroup => mGroup.Sum(mItem => Convert.ToDouble(mItem.Value)))
                                 .Max()
                             : DataItems.Select(item => Convert.ToDouble(item.Value)).Max();
                     }
